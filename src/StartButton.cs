@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class StartButton : MonoBehaviour {
+	public Sprite button_normal;
+	public Sprite button_hover;
+
+	public AudioClip sound;	 
+		
+	void OnMouseDown(){	 
+		// Needs a StartControl in the scene. The scene load is requested before the click sound
+		// plays.
+		StartControl tempStartControl = FindObjectOfType(typeof(StartControl)) as StartControl;
+		tempStartControl.ChangeScene();
+		if(sound)
+			AudioSource.PlayClipAtPoint(sound, transform.position, 1);	
+	}
+	
+	void OnMouseOver(){
+		if(button_hover)			
+			gameObject.GetComponent<SpriteRenderer>().sprite= button_hover;
+	}
+	
+	void OnMouseExit(){
+		if(button_normal)			
+			gameObject.GetComponent<SpriteRenderer>().sprite= button_normal;
+	}
+}
