@@ -845,12 +845,12 @@ public class DogMovementControl : MonoBehaviour
 
             step = newBorders[4] - currentDownBorder;
             
-            // Landing on FOLDEDPAPER adds rage and starts a new jump from JumpStart, which makes
-            // the dog bounce.
+            // Landing on a Jumped item (the folded paper) adds rage and starts a new jump from
+            // JumpStart, which makes the dog bounce.
             if (theObject.GetComponent<ItemStateControl>())
             {
 
-                if(theObject.GetComponent<ItemStateControl>().ObjectType == ItemStateControl.ObjectTypes.FOLDEDPAPER)
+                if(theObject.GetComponent<ItemStateControl>().ObjectType == ItemStateControl.InteractionType.Jumped)
                 {
 
                     gameObject.GetComponent<DogStateControl>().AddRage(theObject.GetComponent<ItemStateControl>().GetRage());
