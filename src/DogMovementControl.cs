@@ -480,9 +480,9 @@ public class DogMovementControl : MonoBehaviour
 
             MoveDown(_currentJumpSpeed * Time.deltaTime);
 
-            // Landing is detected as a frame with no change in y, meaning the collision step
-            // cancelled the fall.
-            if (transform.position.y == oldYOffset)
+            // Landing is detected as a frame in which y does not fall, meaning the collision step
+            // cancelled the fall (float rounding may leave y a hair above where it was).
+            if (transform.position.y >= oldYOffset)
             {
 
                 _jumpState = JumpStates.JumpEnd;
