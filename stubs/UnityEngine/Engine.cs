@@ -65,7 +65,11 @@ namespace UnityEngine
 			_sceneBuilders[name]();
 		}
 
-		public static void Step(float deltaTime, IEnumerable<KeyCode> heldKeys)
+		/// <summary>
+		/// One frame: Start on scripts that have not started, Update, coroutines, the mouse message if
+		/// one is given, then a requested scene load. Returns false when a mouse message could not be sent.
+		/// </summary>
+		public static bool Step(float deltaTime, IEnumerable<KeyCode> heldKeys, string mouseTarget = null, string mouseMessage = null)
 		{
 			_frame++;
 			SceneTime += deltaTime;
@@ -88,30 +92,13 @@ namespace UnityEngine
 					Resume(routine);
 				}
 			}
+			bool sent = mouseMessage == null || SendMouse(mouseTarget, mouseMessage);
 
 			if (_requestedScene != null)
 			{
 				LoadScene(_requestedScene);
 			}
-		}
-
-		/// <summary>
-		/// Sends OnMouseDown, OnMouseOver or OnMouseExit to the named object's scripts, only while the
-		/// object is active and its collider enabled. Returns whether it was sent.
-		/// </summary>
-		public static bool SendMouse(string objectName, string message)
-		{
-			GameObject target = GameObject.Find(objectName);
-			BoxCollider collider = target ? target.GetComponent<BoxCollider>() : null;
-			if (!collider || !collider.enabled)
-			{
-				return false;
-			}
-			foreach (MonoBehaviour script in target.Components.OfType<MonoBehaviour>().Where(s => s.enabled).ToArray())
-			{
-				script.SendMessage(message);
-			}
-			return true;
+			return sent;
 		}
 
 		/*
@@ -146,6 +133,25 @@ namespace UnityEngine
 			WaitForSeconds wait = routine.Body.Current as WaitForSeconds;
 			routine.YieldFrame = _frame;
 			routine.ResumeAt = wait == null ? 0 : SceneTime + wait.Seconds;
+		}
+
+		/// <summary>
+		/// Sends OnMouseDown, OnMouseOver or OnMouseExit to the named object's scripts, only while the
+		/// object is active and its collider enabled. Returns whether it was sent.
+		/// </summary>
+		private static bool SendMouse(string objectName, string message)
+		{
+			GameObject target = GameObject.Find(objectName);
+			BoxCollider collider = target ? target.GetComponent<BoxCollider>() : null;
+			if (!collider || !collider.enabled)
+			{
+				return false;
+			}
+			foreach (MonoBehaviour script in target.Components.OfType<MonoBehaviour>().Where(s => s.enabled).ToArray())
+			{
+				script.SendMessage(message);
+			}
+			return true;
 		}
 
 		private static List<MonoBehaviour> ActiveScripts()
