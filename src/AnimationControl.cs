@@ -133,6 +133,24 @@ public class AnimationControl : MonoBehaviour {
 				}
 			}
 		}
+		else if (_currentDogState == DogStateControl.DogStates.Drink) 
+		{
+			if(_currentAnimState == AnimationStates.Bite)
+			{
+				if(_animationCounter > 1)
+				{
+					AnimationContainer.animation.CrossFade(DrinkAnimation, 0.2f);
+					_animationCounter = 0;
+					_currentAnimState = AnimationStates.Drink;
+				}
+			}
+			else if(_currentAnimState != AnimationStates.Drink)
+			{
+				AnimationContainer.animation.CrossFade(DrinkAnimation, 0.2f);
+				_animationCounter = 0;
+				_currentAnimState = AnimationStates.Drink;
+			}
+		}
 		else if (_currentDogState == DogStateControl.DogStates.Run) 
 		{
 			if(_currentAnimState == AnimationStates.Bite)

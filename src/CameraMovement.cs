@@ -24,6 +24,10 @@ public class CameraMovement : MonoBehaviour {
 		state = ShakeState.Up;
 	}
 	
+	void Update () {
+		CheckForShake();
+	}
+	
 	public void Shake()
 	{
 		Debug.Log("Shake!!");
