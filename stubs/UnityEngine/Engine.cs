@@ -10,7 +10,8 @@ namespace UnityEngine
 	/// <summary>
 	/// Holds the scene being played and steps its frames: player/ and the tests drive it. Scenes are
 	/// built by name from registered builders; a frame calls Start once on each active script before its
-	/// first Update, then Update, then resumes coroutines, then takes a requested scene load.
+	/// first Update, then Update, then resumes coroutines, then sends a mouse message, then takes a
+	/// requested scene load.
 	/// </summary>
 	public static class Engine
 	{
