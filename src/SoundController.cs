@@ -75,6 +75,7 @@ public class SoundController : MonoBehaviour {
 	
 	public void SoundsAtPause()
 	{
+		isPause = true;
 		GetCurrentSounds();
 		foreach (AudioSource mAudioSource in CreatedSounds) 
 		{
@@ -89,6 +90,7 @@ public class SoundController : MonoBehaviour {
 
 	public void SoundsAtPlay()
 	{
+		isPause = false;
 		GetCurrentSounds();
 		foreach (AudioSource mAudioSource in CreatedSounds) 
 		{
