@@ -76,10 +76,11 @@ public class GaugeBar : MonoBehaviour {
 		if (rageValue >= 80) {
 			
 			// The flag stops a second flashing coroutine from starting while one is already
-			// running.
+			// running. A loop whose flag was cleared but that has not yet woken is stopped first.
 			if (!bool_CrazyGaugeBarAnimation) {
 				
-				StartCoroutine(CrazyGaugeBarAnimation());
+				StopCoroutine("CrazyGaugeBarAnimation");
+				StartCoroutine("CrazyGaugeBarAnimation");
 				
 			}
 			

@@ -24,6 +24,8 @@ namespace UnityEngine
 		private class Routine
 		{
 			public IEnumerator Body;
+			public MonoBehaviour Owner;
+			public string Name;
 			public int YieldFrame;
 			public double ResumeAt;
 		}
@@ -116,11 +118,19 @@ namespace UnityEngine
 		/// <summary>
 		/// Runs the coroutine to its first yield at once.
 		/// </summary>
-		internal static void StartRoutine(IEnumerator body)
+		internal static void StartRoutine(IEnumerator body, MonoBehaviour owner = null, string name = null)
 		{
-			Routine routine = new Routine { Body = body };
+			Routine routine = new Routine { Body = body, Owner = owner, Name = name };
 			_routines.Add(routine);
 			Resume(routine);
+		}
+
+		/// <summary>
+		/// Drops the script's coroutines that were started by that method name.
+		/// </summary>
+		internal static void StopRoutines(MonoBehaviour owner, string name)
+		{
+			_routines.RemoveAll(r => r.Owner == owner && r.Name == name);
 		}
 
 		private static void Resume(Routine routine)

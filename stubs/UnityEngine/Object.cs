@@ -149,6 +149,20 @@ namespace UnityEngine
 			Engine.StartRoutine(routine);
 		}
 
+		/// <summary>
+		/// Starts the script's own coroutine method of that name; StopCoroutine stops it by the same name.
+		/// </summary>
+		public void StartCoroutine(string methodName)
+		{
+			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			Engine.StartRoutine((IEnumerator)method.Invoke(this, null), this, methodName);
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			Engine.StopRoutines(this, methodName);
+		}
+
 		public static void print(object message)
 		{
 			Console.WriteLine(message);
