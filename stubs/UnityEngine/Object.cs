@@ -154,8 +154,7 @@ namespace UnityEngine
 		/// </summary>
 		public void StartCoroutine(string methodName)
 		{
-			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-			Engine.StartRoutine((IEnumerator)method.Invoke(this, null), this, methodName);
+			Engine.StartRoutine((IEnumerator)OwnMethod(methodName).Invoke(this, null), this, methodName);
 		}
 
 		public void StopCoroutine(string methodName)
@@ -173,11 +172,19 @@ namespace UnityEngine
 		/// </summary>
 		internal void SendMessage(string methodName)
 		{
-			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			MethodInfo method = OwnMethod(methodName);
 			if (method != null)
 			{
 				method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
 			}
+		}
+
+		/// <summary>
+		/// The script's own method of that name with no parameters, public or private, or null.
+		/// </summary>
+		private MethodInfo OwnMethod(string methodName)
+		{
+			return GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 		}
 	}
 
