@@ -36,41 +36,41 @@ public class ColliderControl : MonoBehaviour {
     
     public bool IsWithinBounds (float characterLeft, float characterRight, float characterFront, float characterBack, float characterUp, float characterDown) {
 		
-		bool lONBOUND =  false;
+		bool leftRightOverlap =  false;
 		
 		// The ranges overlap only on strict inequality, so boxes that merely touch do not count as
 		// colliding.
 		if (characterRight > _leftBorder && characterLeft < _rightBorder) {
 			
-			lONBOUND = true;
+			leftRightOverlap = true;
 			
 		}
 		
-		bool fONBOUND =  false;
+		bool frontBackOverlap =  false;
 		
 		if (characterFront > _backBorder && characterBack < _frontBorder) {
 			
-			fONBOUND = true;
+			frontBackOverlap = true;
 			
 		}
         
-        bool uONBOUND = false;
+        bool upDownOverlap = false;
 
         if (characterUp > _downBorder && characterDown < _upBorder) {
 
-            uONBOUND = true;
+            upDownOverlap = true;
 
         }
         
-        bool XONBOUND = false;
+        bool withinBounds = false;
 
-        if (lONBOUND && uONBOUND && fONBOUND) {
+        if (leftRightOverlap && upDownOverlap && frontBackOverlap) {
 
-            XONBOUND = true;
+            withinBounds = true;
 
         }
 
-        return XONBOUND;
+        return withinBounds;
 
     }
     
