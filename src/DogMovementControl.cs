@@ -476,13 +476,13 @@ public class DogMovementControl : MonoBehaviour
 
             }
 
-            float oldYOffset = transform.position.y;
+            float oldY = transform.position.y;
 
             MoveDown(_currentJumpSpeed * Time.deltaTime);
 
             // Landing is detected as a frame in which y does not fall, meaning the collision step
             // cancelled the fall (float rounding may leave y a hair above where it was).
-            if (transform.position.y >= oldYOffset)
+            if (transform.position.y >= oldY)
             {
 
                 _jumpState = JumpStates.JumpEnd;

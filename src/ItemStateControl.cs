@@ -89,8 +89,8 @@ public class ItemStateControl : MonoBehaviour {
 			{
 				// Runs every frame while in range, but EnterCoolDown stops a repeat until the
 				// cooldown ends.
-				float _distance = Vector3.Distance(transform.position, _mainCharacter.transform.position);
-				if(_distance <= ItemRange)
+				float distance = Vector3.Distance(transform.position, _mainCharacter.transform.position);
+				if(distance <= ItemRange)
 				{
 					// Activa el puntaje de Ira
 					_mainCharacter.GetComponent<DogStateControl>().AddRage(FullRagePoints);
@@ -179,24 +179,24 @@ public class ItemStateControl : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(ActivationSound, transform.position);
 		}
 
-		int tempRage = 0;
+		int rage = 0;
 		if(ObjectType == InteractionType.Jumped)
 		{
 			if(_itemState == ItemStates.Inactive)
 			{
 				MakeActivable();
-				tempRage = FullRagePoints;
+				rage = FullRagePoints;
 			}
 			else if(_itemState == ItemStates.Activable)
 			{
 				Activate();
-				tempRage = FullRagePoints/2;
+				rage = FullRagePoints/2;
 			}
 			else if(_itemState == ItemStates.Active)
 			{
 				EnterCoolDown();
 				ForceCooldownRestart();
-				tempRage = FullRagePoints/4;
+				rage = FullRagePoints/4;
 			}
 			else if(_itemState == ItemStates.CoolDown)
 			{
@@ -212,11 +212,11 @@ public class ItemStateControl : MonoBehaviour {
 			if(_itemState == ItemStates.Activable)
 			{
 				EnterCoolDown();
-				tempRage = FullRagePoints;
+				rage = FullRagePoints;
 			}
 		}
 
-		return tempRage;
+		return rage;
 	}
 
 	private void EnterCoolDown()

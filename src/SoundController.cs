@@ -77,13 +77,13 @@ public class SoundController : MonoBehaviour {
 	{
 		isPause = true;
 		GetCurrentSounds();
-		foreach (AudioSource mAudioSource in CreatedSounds) 
+		foreach (AudioSource audioSource in CreatedSounds) 
 		{
 			// Interface sounds keep their volume during pause; every other AudioSource, the music
 			// included, drops to 20%.
-			if(mAudioSource.gameObject.name!= SoundType.InteraceSound.ToString())
+			if(audioSource.gameObject.name!= SoundType.InteraceSound.ToString())
 			{
-				mAudioSource.volume = ReduceVolumeAtPause*GeneralVolume;
+				audioSource.volume = ReduceVolumeAtPause*GeneralVolume;
 			}
 		}
 	}
@@ -92,11 +92,11 @@ public class SoundController : MonoBehaviour {
 	{
 		isPause = false;
 		GetCurrentSounds();
-		foreach (AudioSource mAudioSource in CreatedSounds) 
+		foreach (AudioSource audioSource in CreatedSounds) 
 		{
-			if(mAudioSource.gameObject.name!= SoundType.InteraceSound.ToString())
+			if(audioSource.gameObject.name!= SoundType.InteraceSound.ToString())
 			{
-				mAudioSource.volume = GeneralVolume;
+				audioSource.volume = GeneralVolume;
 			}
 		}
 	}
@@ -109,13 +109,13 @@ public class SoundController : MonoBehaviour {
 	private void AssignSoundType(SoundType TypeToAssign)
 	{
 		GetCurrentSounds();
-		foreach (AudioSource mAudioSource in CreatedSounds) {
+		foreach (AudioSource audioSource in CreatedSounds) {
 			// Relies on the name Unity gives the objects PlayClipAtPoint creates; every unnamed
 			// one present gets the latest type.
-			if(mAudioSource.gameObject.name == "One shot audio" )
+			if(audioSource.gameObject.name == "One shot audio" )
 			{
 				
-				mAudioSource.gameObject.name =	TypeToAssign.ToString();	
+				audioSource.gameObject.name =	TypeToAssign.ToString();	
 				
 			}
 		

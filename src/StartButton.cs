@@ -9,8 +9,8 @@ public class StartButton : MonoBehaviour {
 	void OnMouseDown(){	 
 		// Needs a StartControl in the scene. The scene load is requested before the click sound
 		// plays.
-		StartControl tempStartControl = FindObjectOfType(typeof(StartControl)) as StartControl;
-		tempStartControl.ChangeScene();
+		StartControl startControl = FindObjectOfType(typeof(StartControl)) as StartControl;
+		startControl.ChangeScene();
 		if(sound)
 			AudioSource.PlayClipAtPoint(sound, transform.position, 1);	
 	}
