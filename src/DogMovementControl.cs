@@ -556,18 +556,14 @@ public class DogMovementControl : MonoBehaviour
 		
 		// The int overload of Random.Range excludes the top value, so the wait is a whole number
 		// from 8 to 19 seconds.
-		float newRandomWait = Random.Range(8, 20);
-		
-		return newRandomWait;
+		return Random.Range(8, 20);
 		
 	}
 
     private float GetSpeed()
     {
 
-        float step = DogSpeed * _speedModifier * Time.deltaTime;
-
-        return step;
+        return DogSpeed * _speedModifier * Time.deltaTime;
 
     }
 
